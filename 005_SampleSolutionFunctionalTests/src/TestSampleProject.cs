@@ -31,7 +31,7 @@ namespace SampleSolutionFunctionalTests
 			// a build output folder two levels below the project, so moving the output folder or
 			// the TestCases folder breaks every test here. The SetUp phase makes this case run
 			// once before any test in the fixture.
-			BizUnit bizUnit = new BizUnit(@".\..\..\TestCases\Test_Setup.xml", BizUnit.TestGroupPhase.SetUp);
+			BizUnit bizUnit = new BizUnit(@".\..\..\TestCases\Test_Setup.xml", BizUnit.TestGroupPhase.TestGroupSetup);
 			
 			// Run the test case
 			bizUnit.RunTest();
