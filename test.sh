@@ -6,7 +6,9 @@ dotnet build BizUnitSolution.slnx -v q -nologo || { echo "0 passed, 1 failed"; e
 PGPASSWORD=BizUnit2006 psql -h localhost -U postgres -q -v ON_ERROR_STOP=1 -f AdventureWorks.sql >/dev/null || { echo "0 passed, 1 failed"; exit 1; }
 passed=0; failed=0
 for assembly in \
-  002_BTSFunctionalTests/src/bin/Debug/BTSFunctionalTests.dll
+  002_BTSFunctionalTests/src/bin/Debug/BTSFunctionalTests.dll \
+  004_BizUnit/src/BizUnit/Extensions/Tests/bin/Debug/BizUnit.Extensions.Tests.dll \
+  004_BizUnit/src/Tests/BizUnitExtensions/EntLib/bin/Debug/Tests.BizUnitExtensions.EntLib.exe
 do
   output=$(nunit-console -nologo -noresult "$assembly" 2>&1); echo "$output"
   summary=$(echo "$output" | grep -o 'Tests run: [0-9]*, Errors: [0-9]*, Failures: [0-9]*, Inconclusive: [0-9]*' | tr -dc '0-9,\n')

@@ -29,7 +29,7 @@ namespace SampleSolutionFunctionalTests
 		{
 			// The paths are relative to the working directory, which the two ".." steps assume is
 			// a build output folder two levels below the project, so moving the output folder or
-			// the TestCases folder breaks every test here. The SetUp phase makes this case run
+			// the TestCases folder breaks every test here. The TestGroupSetup phase makes this case run
 			// once before any test in the fixture.
 			BizUnit bizUnit = new BizUnit(@".\..\..\TestCases\Test_Setup.xml", BizUnit.TestGroupPhase.TestGroupSetup);
 			

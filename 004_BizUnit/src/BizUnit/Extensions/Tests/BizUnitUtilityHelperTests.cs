@@ -54,7 +54,6 @@ namespace BizUnit.Extensions.Tests
 
         #region "Test Constraints"
 
-        [Ignore("Not migrated yet")]
         [Category("SQL")]
         [Test]
         public void CheckConstraintsCorrectlyAddedToDataTablesInCreatedDataSet()
@@ -90,7 +89,6 @@ namespace BizUnit.Extensions.Tests
             Assert.IsTrue(newDataSet.Tables[testTableName].Columns["Col1"].AutoIncrement);
         }
 
-        [Ignore("Not migrated yet")]
         [Category("SQL")]
         [Test]
         public void CheckConstraintsCorrectlyAddedToDataTablesInCreatedDataSetMultiplePKeys()
@@ -125,7 +123,6 @@ namespace BizUnit.Extensions.Tests
 
         [Category("SQL")]
         [Test]
-        [Ignore("Not migrated yet")]
         public void CheckConstraintsCorrectlyAddedToDataTablesInCreatedDataSetMultipleGeneratedColumns()
         {
             string schemaPath = @"..\..\TestData\DataSets\Schema\TestTable.xsd";
