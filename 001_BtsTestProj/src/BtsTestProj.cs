@@ -315,4 +315,33 @@ namespace BtsTestProj {
             }
         }
     }
+    
+    [System.SerializableAttribute()]
+    public sealed class PONumber : Microsoft.XLANGs.BaseTypes.PropertyBase {
+        
+        [System.NonSerializedAttribute()]
+        private static System.Xml.XmlQualifiedName _QName = new System.Xml.XmlQualifiedName(@"PONumber", @"https://BtsTestProj.PropertySchema");
+        
+        public override System.Xml.XmlQualifiedName Name {
+            get {
+                return _QName;
+            }
+        }
+    }
+    
+    [System.SerializableAttribute()]
+    public sealed class __messagetype_BtsTestProj_PurchaseOrder : Microsoft.BizTalk.XLANGs.BTXEngine.BTXMessage {
+        
+        public __messagetype_BtsTestProj_PurchaseOrder(string msgName, Microsoft.XLANGs.Core.Context ctx) : 
+                base(msgName, ctx) {
+        }
+    }
+    
+    [System.SerializableAttribute()]
+    public sealed class __messagetype_TestFrameworkDemo_PO_Ack : Microsoft.BizTalk.XLANGs.BTXEngine.BTXMessage {
+        
+        public __messagetype_TestFrameworkDemo_PO_Ack(string msgName, Microsoft.XLANGs.Core.Context ctx) : 
+                base(msgName, ctx) {
+        }
+    }
 }
