@@ -7,6 +7,7 @@ PGPASSWORD=BizUnit2006 psql -h localhost -U postgres -q -v ON_ERROR_STOP=1 -f Ad
 passed=0; failed=0
 for assembly in \
   002_BTSFunctionalTests/src/bin/Debug/BTSFunctionalTests.dll \
+  003_TestsBizUnitExtensionsBizTalk/src/bin/Debug/Tests.BizUnitExtensions.BizTalk.dll \
   004_BizUnit/src/BizUnit/Extensions/Tests/bin/Debug/BizUnit.Extensions.Tests.dll \
   004_BizUnit/src/Tests/BizUnitExtensions/EntLib/bin/Debug/Tests.BizUnitExtensions.EntLib.exe
 do
