@@ -9,7 +9,8 @@ for assembly in \
   002_BTSFunctionalTests/src/bin/Debug/BTSFunctionalTests.dll \
   003_TestsBizUnitExtensionsBizTalk/src/bin/Debug/Tests.BizUnitExtensions.BizTalk.dll \
   004_BizUnit/src/BizUnit/Extensions/Tests/bin/Debug/BizUnit.Extensions.Tests.dll \
-  004_BizUnit/src/Tests/BizUnitExtensions/EntLib/bin/Debug/Tests.BizUnitExtensions.EntLib.exe
+  004_BizUnit/src/Tests/BizUnitExtensions/EntLib/bin/Debug/Tests.BizUnitExtensions.EntLib.exe \
+  005_SampleSolutionFunctionalTests/src/bin/Debug/SampleSolutionFunctionalTests.dll
 do
   output=$(nunit-console -nologo -noresult "$assembly" 2>&1); echo "$output"
   summary=$(echo "$output" | grep -o 'Tests run: [0-9]*, Errors: [0-9]*, Failures: [0-9]*, Inconclusive: [0-9]*' | tr -dc '0-9,\n')
