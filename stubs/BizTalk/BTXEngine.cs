@@ -35,8 +35,12 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
 
         public void FireEvent(Location location, EventData data, object trackDataStream)
         {
-            Console.WriteLine("Tracking {0} {1}: {2} {3} {4}", _service.Name, _service.InstanceId, data.Operation,
-                data.PortName, string.Join(", ", Array.ConvertAll(new System.Collections.ArrayList(data.Messages).ToArray(), Convert.ToString)));
+            string messages = "";
+            foreach (object message in data.Messages)
+            {
+                messages += " " + message;
+            }
+            Console.WriteLine("Tracking {0} {1}: {2} {3}{4}", _service.Name, _service.InstanceId, data.Operation, data.PortName, messages);
         }
     }
 

@@ -12,7 +12,6 @@ namespace Microsoft.BizTalk.Message.Interop
     public interface IBaseMessage
     {
         XmlDocument Body { get; }
-        string MessageType { get; }
         IDictionary Promoted { get; }
     }
 }
@@ -54,7 +53,6 @@ namespace Microsoft.BizTalk.Component
             Message message = new Message();
             message.Body.Load(data);
             XmlElement root = message.Body.DocumentElement;
-            message.MessageType = root.NamespaceURI + "#" + root.LocalName;
             foreach (XmlDocument schema in _schemas)
             {
                 XmlNamespaceManager ns = new XmlNamespaceManager(schema.NameTable);
@@ -87,8 +85,6 @@ namespace Microsoft.BizTalk.Component
             {
                 get { return _body; }
             }
-
-            public string MessageType { get; set; }
 
             public IDictionary Promoted
             {
