@@ -101,12 +101,7 @@ namespace Microsoft.XLANGs.RuntimeTypes
     /// </summary>
     public class Location
     {
-        public readonly string ShapeId;
-
-        public Location(int index, string shapeId, int scope, bool isStart)
-        {
-            ShapeId = shapeId;
-        }
+        public Location(int index, string shapeId, int scope, bool isStart) { }
     }
 
     public class EventData

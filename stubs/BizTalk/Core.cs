@@ -59,23 +59,16 @@ namespace Microsoft.XLANGs.Core
 
     public class OperationInfo
     {
-        public readonly string Name;
-
-        public OperationInfo(string name, OperationFlow flow, Type portType, Type requestType, Type responseType, Type[] faultTypes, string[] faultNames)
-        {
-            Name = name;
-        }
+        public OperationInfo(string name, OperationFlow flow, Type portType, Type requestType, Type responseType, Type[] faultTypes, string[] faultNames) { }
     }
 
     public class PortInfo
     {
         public readonly string Name;
-        public readonly Polarity Polarity;
 
         public PortInfo(OperationInfo[] operations, FieldInfo field, Polarity polarity, bool isWebPort, Guid id, object binding)
         {
             Name = field.Name;
-            Polarity = polarity;
         }
     }
 
