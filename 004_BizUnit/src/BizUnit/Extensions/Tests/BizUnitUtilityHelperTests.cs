@@ -187,8 +187,8 @@ namespace BizUnit.Extensions.Tests
             string primKeyColumns = "Col1|Col2";
             string dbGenedColumns = "Col3";
 
-            // Must match what BuildConfigNode produces, whitespace included, because the check
-            // below compares OuterXml strings.
+            // Must match what BuildConfigNode produces; LoadXml drops the whitespace between
+            // elements, so only the markup is compared.
             string strTestXmlDoc = @"<TableConstraints>
                                         <Table name=""TestTable""> 
                                             <PrimaryKeyColumns keyName=""PK_Test"">Col1|Col2</PrimaryKeyColumns>
@@ -205,8 +205,8 @@ namespace BizUnit.Extensions.Tests
             XmlNode nConfigNode = BuildConfigNode (tableName,keyName,
                 primKeyColumns,dbGenedColumns);
 
-            // OuterXml keeps the whitespace between elements, so a change in indentation in either
-            // literal makes this fail.
+            // Both documents were loaded without their whitespace, so the indentation of the two
+            // literals may differ.
             Assert.AreEqual(nTestXmlDoc.OuterXml, nConfigNode.OuterXml) ;                
         }
 
